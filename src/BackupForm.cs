@@ -20,11 +20,11 @@ namespace BackupThunderbird
 
             try
             {
-                // The 7-Zip library is looked up next to the executable and chosen by operating
-                // system bitness, using 7z64.dll on 64-bit Windows.
+                // The 7-Zip library is looked up next to the executable and chosen by the bitness
+                // of this process, using 7z64.dll in a 64-bit process.
                 string szPath7Zip = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\7z.dll";
 
-                if (System.Environment.Is64BitOperatingSystem)
+                if (System.Environment.Is64BitProcess)
                 {
                     szPath7Zip = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\7z64.dll";
                 }
@@ -33,8 +33,9 @@ namespace BackupThunderbird
 
                 SevenZipCompressor.SetLibraryPath(szPath7Zip);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -114,20 +115,29 @@ namespace BackupThunderbird
 
             // The controls stay disabled until the finished handler runs, because compression
             // continues after this method returns.
-            enableControls(false);
+            try
+            {
+                enableControls(false);
 
-            // A ticked box with an empty password writes an unencrypted archive without any
-            // warning.
-            if (passwordCheckBox1.Checked && passwordTextBox1.Text != "")
-            {
-                // Header encryption also hides the file names, so the archive cannot even be
-                // listed without the password.
-                compressor.EncryptHeaders = true;
-                compressor.BeginCompressDirectory(strThunderbirdProfileFolder, backupTextBox.Text, passwordTextBox1.Text);
+                // A ticked box with an empty password writes an unencrypted archive without any
+                // warning.
+                if (passwordCheckBox1.Checked && passwordTextBox1.Text != "")
+                {
+                    // Header encryption also hides the file names, so the archive cannot even be
+                    // listed without the password.
+                    compressor.EncryptHeaders = true;
+                    compressor.BeginCompressDirectory(strThunderbirdProfileFolder, backupTextBox.Text, passwordTextBox1.Text);
+                }
+                else
+                {
+                    compressor.BeginCompressDirectory(strThunderbirdProfileFolder, backupTextBox.Text);
+                }
             }
-            else
+            catch (Exception ex)
             {
-                compressor.BeginCompressDirectory(strThunderbirdProfileFolder, backupTextBox.Text);
+                // Errors while starting, such as a target that cannot be written, end up here.
+                MessageBox.Show(ex.Message);
+                enableControls(true);
             }
         }
 
@@ -244,6 +254,7 @@ namespace BackupThunderbird
                 // password or a damaged archive stops the restore with existing data intact.
                 if (!extractor.Check())
                 {
+                    extractor.Dispose();
                     MessageBox.Show("Failed to open archive, error password or error archive integrity test. ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     enableControls(true);
                     restoreProgressBar.Value = 0;
@@ -277,6 +288,7 @@ namespace BackupThunderbird
 
         private void restoreExtractionFinished(object sender, EventArgs e)
         {
+            ((SevenZipExtractor)sender).Dispose();
             MessageBox.Show("Finished, restored from " + restoreTextBox.Text + ".", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
             enableControls(true);
         }

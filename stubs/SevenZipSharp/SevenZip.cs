@@ -74,7 +74,7 @@ namespace SevenZip
         }
     }
 
-    public class SevenZipExtractor
+    public class SevenZipExtractor : IDisposable
     {
         readonly string archive;
         readonly string password;
@@ -123,6 +123,13 @@ namespace SevenZip
             SevenZipProgram.Begin(null, arguments,
                 delta => Extracting?.Invoke(this, new ProgressEventArgs(delta)),
                 () => ExtractionFinished?.Invoke(this, EventArgs.Empty));
+        }
+
+        /// <summary>
+        /// Nothing is held open: 7z opens the archive only while it runs.
+        /// </summary>
+        public void Dispose()
+        {
         }
     }
 
