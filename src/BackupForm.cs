@@ -110,8 +110,8 @@ namespace BackupThunderbird
             SevenZipCompressor compressor = new SevenZipCompressor();
             compressor.ArchiveFormat = OutArchiveFormat.SevenZip;
             compressor.Compressing += backupCompressing;
-            compressor.FileCompressionStarted += new EventHandler<FileNameEventArgs>(backuFileCompressionStarted);
-            compressor.CompressionFinished += new EventHandler<EventArgs>(backuCompressionFinished);
+            compressor.FileCompressionStarted += new EventHandler<FileNameEventArgs>(backupFileCompressionStarted);
+            compressor.CompressionFinished += new EventHandler<EventArgs>(backupCompressionFinished);
 
             // The controls stay disabled until the finished handler runs, because compression
             // continues after this method returns.
@@ -149,11 +149,11 @@ namespace BackupThunderbird
             backupProgressBar.Refresh();
         }
 
-        private void backuFileCompressionStarted(object sender, FileNameEventArgs e)
+        private void backupFileCompressionStarted(object sender, FileNameEventArgs e)
         {
         }
 
-        private void backuCompressionFinished(object sender, EventArgs e)
+        private void backupCompressionFinished(object sender, EventArgs e)
         {
             MessageBox.Show("Finished, backup to " + backupTextBox.Text + ".", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
             enableControls(true);
