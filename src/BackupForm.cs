@@ -30,8 +30,6 @@ namespace BackupThunderbird
                 }
 
                 SevenZipCompressor.SetLibraryPath(szPath7Zip);
-
-                SevenZipCompressor.SetLibraryPath(szPath7Zip);
             }
             catch (Exception ex)
             {
@@ -145,7 +143,7 @@ namespace BackupThunderbird
         {
             // Increment adds each percentage delta to the bar and clamps at its maximum, so the
             // deltas add up to about a full bar.
-            backupProgressBar.Increment((int)e.PercentDelta);
+            backupProgressBar.Increment(e.PercentDelta);
             backupProgressBar.Refresh();
         }
 
@@ -278,7 +276,7 @@ namespace BackupThunderbird
 
         private void restoreExtracting(object sender, ProgressEventArgs e)
         {
-            restoreProgressBar.Increment((int)e.PercentDelta);
+            restoreProgressBar.Increment(e.PercentDelta);
             restoreProgressBar.Refresh();
         }
 
